@@ -1,0 +1,68 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class Platform : MonoBehaviour
+{
+	public Material dangerousMaterial;
+	public bool isDangerous;
+	public virtual void Start()
+	{
+		// The integer maximum is exclusive, so this yields 1 to 3: one platform in three is
+		// dangerous.
+		var randomInt = UnityEngine.Random.Range(1, 4);
+		if (randomInt == 1)
+		{
+			isDangerous = true;
+		}
+		// Held in place until drop() hands it to physics.
+		this.rigidbody.isKinematic = true;
+		this.rigidbody.useGravity = false;
+	}
+	
+	public virtual void Update()
+	{
+		if (this.transform.position.y < -15.5f)
+		{
+			UnityEngine.Object.Destroy(this.gameObject);
+		}
+	}
+	
+	public virtual void OnCollisionEnter( Collision collision)
+	{
+		var resetPlatform = true;
+		string objectTag = collision.collider.tag;
+		if ((objectTag == "CarLanded" || objectTag == "Body" || objectTag == "Player" || objectTag == "BodyTrigger"))
+		{
+			CarJump.ResetJump();
+			if (isDangerous)
+			{
+				// Every landing adds the position again.
+				PlatformGenerator.platformsToRegenerate.Add(this.transform.position);
+				this.transform.transform.renderer.material = dangerousMaterial;
+				Invoke("drop", (float)2);
+			}
+		}
+		else
+		{
+			// resetPlatform is always true, so only a platform already dropping is destroyed on
+			// hitting other objects.
+			if (this.rigidbody.useGravity  ==  resetPlatform)
+			{
+				UnityEngine.Object.Destroy(this.gameObject);
+			}
+		}
+	}
+	
+	public virtual void drop()
+	{
+		this.rigidbody.isKinematic = false;
+		this.rigidbody.useGravity = true;
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}
