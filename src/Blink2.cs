@@ -20,8 +20,8 @@ public class Blink2 : MonoBehaviour {
 	public static void Checkpoint(){
 		/* Get the Blink script => because it's Attached to the Body of the car
 		We should get the car's sound script should also work */
-		Blink2 carScript = GameObject.Find("Body").GetComponent("Blink") as Blink2;
-		// Checkpoint relies on an object named "Body" carrying a component registered as "Blink";
+		Blink2 carScript = GameObject.Find("Body").GetComponent("Blink2") as Blink2;
+		// Checkpoint relies on an object named "Body" carrying a component registered as "Blink2";
 		// if either is missing, the lookup or cast yields null and this call throws.
 		carScript.Restore();// this will call the restore function
 

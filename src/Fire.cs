@@ -21,9 +21,9 @@ public class Fire : MonoBehaviour
 	{
 		
 		Collider obj = collision.collider;
-		// Any collider except platforms and droplets calls Restore on Body's Blink component.
+		// Any collider except platforms and droplets calls Restore on Body's Blink2 component.
 		if (obj.tag != "Platform" && obj.tag != "Droplet") {
-			Blink2 blink = GameObject.Find ("Body").GetComponent("Blink") as Blink2;
+			Blink2 blink = GameObject.Find ("Body").GetComponent("Blink2") as Blink2;
 			blink.Restore();
 		}
 	}

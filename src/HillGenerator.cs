@@ -26,6 +26,7 @@ public class HillGenerator : MonoBehaviour
 		GameObject end = GameObject.FindGameObjectWithTag ("EndLevelMarker");
 		float endOfLevel = Camera.main.WorldToScreenPoint (new Vector3 (end.transform.position.x, 0, 0)).x; //converts world coordinates to screen coordinates
 		float beginningOfLevel = Camera.main.WorldToScreenPoint (new Vector3 (0, 0, 0)).x;
+		Generate (beginningOfLevel, endOfLevel);
 	}
 	
 	public virtual void  Update ()

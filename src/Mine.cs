@@ -23,7 +23,7 @@ public class Mine : MonoBehaviour
 			AudioSource.PlayClipAtPoint(this.audio.clip, this.transform.position);
 			UnityEngine.Object.Destroy(this.gameObject);
 			// Destroy only takes effect at frame end, so this still runs.
-			Blink2 tickerBlink = GameObject.Find("Body").GetComponent("Blink") as Blink2;
+			Blink2 tickerBlink = GameObject.Find("Body").GetComponent("Blink2") as Blink2;
 			tickerBlink.Restore();
 		}
 	}
