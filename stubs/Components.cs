@@ -47,7 +47,7 @@ namespace UnityEngine {
 
 		public void Play () {
 			isPlaying = true;
-			Console.WriteLine ("sound " + clip.name);
+			PlayClipAtPoint (clip, transform.position);
 		}
 
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) {
