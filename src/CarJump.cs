@@ -71,6 +71,7 @@ public class CarJump : MonoBehaviour {
 						// This runs after Jump has already used the charged value, so the next
 						// charge starts from the minimum.
 						jumpHeight = minJump;// return the jump to the initial value
+						return; // the meter stays reset after the jump
 					}
 
 					// If the key is pressed and the car is not jumping

@@ -29,6 +29,8 @@ public class GameController : MonoBehaviour
 	{
 		//if escape is pressed at any point during the game
 		if (Input.GetKeyUp (KeyCode.Escape)) {
+			isPaused = false; //the restarted game is not paused
+			Time.timeScale = 1;
 			Application.LoadLevel (0); //restarts game
 		}
 		

@@ -46,10 +46,9 @@ public class HillGenerator : MonoBehaviour
 		
 		
 		for (int x=0; x<numberOfScreens; x++) { //adjusts the properties of each generated terrain to the next width of the camera
-			// The band's left screen x is startX times the band index, so band 0 always starts at
-			// screen x 0.
-			Vector3 cameraTopLeft = Camera.main.ScreenToWorldPoint (new Vector3 (startX * x, 0, 0));
-			Vector3 cameraBottomRight = Camera.main.ScreenToWorldPoint (new Vector3 (cameraTopLeft.x + Screen.width, Screen.height, 0));
+			// Band x spans one screen width from startX plus x screen widths.
+			Vector3 cameraTopLeft = Camera.main.ScreenToWorldPoint (new Vector3 (startX + Screen.width * x, 0, 0));
+			Vector3 cameraBottomRight = Camera.main.ScreenToWorldPoint (new Vector3 (startX + Screen.width * (x + 1), Screen.height, 0));
 			
 			for (int i = 0; i<numberOfHills; i++) {
 				

@@ -38,8 +38,9 @@ public class Platform : MonoBehaviour
 			CarJump.ResetJump();
 			if (isDangerous)
 			{
-				// Every landing adds the position again.
+				// Recorded once: later landings on this dropping platform only reset the jump.
 				PlatformGenerator.platformsToRegenerate.Add(this.transform.position);
+				isDangerous = false;
 				this.transform.transform.renderer.material = dangerousMaterial;
 				Invoke("drop", (float)2);
 			}

@@ -17,12 +17,12 @@ public class PlatformGenerator : MonoBehaviour
 	public static  void Regenerate()
 	{
 		var platformGenerator = GameObject.Find("Controller").GetComponent("PlatformGenerator") as PlatformGenerator;
-		// The list is not cleared here; each call rebuilds every recorded position again,
-		// duplicates included.
+		// Each recorded position is rebuilt once, then the list is emptied.
 		foreach ( Vector3 platformposition  in platformsToRegenerate)
 		{
 			UnityEngine.Object.Instantiate(platformGenerator.platform, platformposition, platformGenerator.platform.transform.rotation);
 		}
+		platformsToRegenerate.Clear();
 	}
 	
 	public virtual void Update()

@@ -51,6 +51,8 @@ public class GameTests {
 		Assert.All (Tagged ("Cloud"), cloud => Assert.Equal (10, cloud.transform.position.z));
 		Assert.True (Tagged ("Hill").Length >= 10);
 		Assert.All (Tagged ("Hill"), hill => Assert.Equal (new Vector3 (hill.transform.position.x, -5, 8), hill.transform.position));
+		Assert.All (Tagged ("Hill"), hill => Assert.InRange (hill.transform.position.x, 0, 200 / 3f)); // 5 screens of 40/3
+		Assert.Contains (Tagged ("Hill"), hill => hill.transform.position.x > 160 / 3f); // the last screen
 	}
 
 	[Fact]
@@ -108,7 +110,7 @@ public class GameTests {
 	public void CheckpointRestoresCarFuelLivesAndRegeneratesCollectedFuelAndPlatforms () {
 		Play ("load 1", "send Fuel OnTriggerEnter Body", "press Space 5");
 		Part<Platform> ("Platform1").isDangerous = true;
-		Play ("send Platform1 OnCollisionEnter Body", "move Body 10 -20 120");
+		Play ("send Platform1 OnCollisionEnter Body", "send Platform1 OnCollisionEnter Body", "move Body 10 -20 120");
 		string status = Program.Status ();
 		Assert.Equal ("0,0,-15", Field (status, "car")); // back and blinking
 		Assert.Equal ("0", Field (status, "angle"));
@@ -120,6 +122,8 @@ public class GameTests {
 		Assert.Equal (new Vector3 (6, 0, 5), GameObject.Find ("FuelPickup(Clone)").transform.position);
 		Assert.Equal (new Vector3 (8, -2, 5), GameObject.Find ("Platform(Clone)").transform.position);
 		Assert.Equal ("0,0,0", Field (Play ("frames 9"), "car")); // the blink's next step, 0.2 s on
+		Play ("move Body 10 -20");
+		Assert.Single (Tagged ("Platform"), platform => platform.name == "Platform(Clone)"); // landed twice, restored twice
 	}
 
 	[Fact]
@@ -269,7 +273,10 @@ public class GameTests {
 		Assert.Equal (Field (status, "fuel"), Field (Play ("frames 50"), "fuel"));
 		Assert.Equal ("False", Field (Play ("press P"), "paused"));
 		Assert.Equal (1, Time.timeScale);
+		Play ("press P");
 		Assert.Equal ("Menu", Field (Play ("press Escape"), "scene"));
+		Assert.Equal ("False", Field (Program.Status (), "paused"));
+		Assert.Equal (1, Time.timeScale);
 		Assert.Equal ("DistanceRun", Field (Play ("load 3", "send EndLevelMarker OnTriggerEnter Body"), "scene"));
 		Assert.Equal ("Menu", Field (Play ("frames 1"), "scene"));
 	}
