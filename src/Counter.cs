@@ -86,7 +86,7 @@ public class Counter : MonoBehaviour
 	public virtual void  UpdatePosition ()
 	{
 		//Update counter position with respect to the camera
-		float height = Camera.main.ScreenToWorldPoint (new Vector3 (0, Screen.height, 0)).y - (float)1.2;
+		float height = Camera.main.ScreenToWorldPoint (new Vector3 (0, Screen.height, 0)).y - 1.2f;
 		Vector3 position = transform.position;
 		position.y = height;
 		transform.position = position;
@@ -97,7 +97,7 @@ public class Counter : MonoBehaviour
 		position.z = 6;
 		transform.position = position;
 		
-		float width = Camera.main.ScreenToWorldPoint (new Vector3 (0, 0, 0)).x + (float)1.5;
+		float width = Camera.main.ScreenToWorldPoint (new Vector3 (0, 0, 0)).x + 1.5f;
 		
 		position = transform.position;
 		position.x = width;

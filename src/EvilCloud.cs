@@ -25,7 +25,7 @@ public class EvilCloud : MonoBehaviour
 		//random between left and rightmost positions of the cloud
 		float xPos = Random.Range (transform.position.x - transform.localScale.x / 2, transform.position.x + transform.localScale.x / 2);
 		// The droplet spawns 0.5 below the cloud's lower edge. Example: y 10 and scale 2 give 8.5.
-		float yPos = transform.position.y - (transform.localScale.y / 2 + (float)0.5);
+		float yPos = transform.position.y - (transform.localScale.y / 2 + 0.5f);
 		
 		//Create a new duplicate of the droplet object in the position generated above
 		GameObject newDroplet = (GameObject)Instantiate (droplet, new Vector3 (xPos, yPos, transform.position.z), transform.rotation);

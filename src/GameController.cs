@@ -20,7 +20,7 @@ public class GameController : MonoBehaviour
 		
 		// The check stops the music from being restarted if it is already playing.
 		if (!this.audio.isPlaying) {
-			this.audio.volume=(float)0.6; //sets the bakcground music volume to 0.6
+			this.audio.volume=0.6f; //sets the bakcground music volume to 0.6
 			this.audio.Play ();
 		}
 	}

@@ -13,7 +13,7 @@ public class MovingPlatform : MonoBehaviour
 		moveLeft = false;
 		// First flip after 0.8 s, then every second: at speed 5 it swings between about 4 units
 		// right and 1 unit left.
-		InvokeRepeating("SwitchDirection", 0.8f, (float)1);
+		InvokeRepeating("SwitchDirection", 0.8f, 1);
 	}
 	
 	public virtual void Update()

@@ -42,7 +42,7 @@ public class Platform : MonoBehaviour
 				PlatformGenerator.platformsToRegenerate.Add(this.transform.position);
 				isDangerous = false;
 				this.transform.transform.renderer.material = dangerousMaterial;
-				Invoke("drop", (float)2);
+				Invoke("drop", 2);
 			}
 		}
 		else
