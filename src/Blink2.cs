@@ -46,25 +46,22 @@ public class Blink2 : MonoBehaviour {
 		transform.position = position;
 
 		// change the Car's rotation to the last checkpoint saved rotation
-		int movementRestrictionZ = 0;
 		Quaternion rotation = transform.rotation;
 		Vector3 euler = rotation.eulerAngles;
-		euler.z = movementRestrictionZ;
+		euler.z = 0;
 		rotation.eulerAngles = euler;
 		transform.rotation = rotation;
 
-		int movementRestrictionTriggerZ = 90;
 		Quaternion triggerRotation = trigger.transform.rotation;
 		Vector3 triggerEuler = triggerRotation.eulerAngles;
-		triggerEuler.z = movementRestrictionTriggerZ;
+		triggerEuler.z = 90;
 		triggerRotation.eulerAngles = triggerEuler;
 		trigger.transform.rotation = triggerRotation;
 
 		// Sets the raw quaternion component z, not an Euler angle; after the z-angle reset above
 		// it is normally already 0.
-		int rotationZ = 0;
 		rotation = transform.rotation;
-		rotation.z = rotationZ;
+		rotation.z = 0;
 		transform.rotation = rotation;
 
 		// Must match the 120 used in CarFuel.Start; otherwise CarFuel.Update keeps firing

@@ -15,8 +15,7 @@ public class CarFuel : MonoBehaviour {
 		currentFuel = 120;//Resets fuel level on start
 		
 		// Resets the needle position to the 0 position correlated to the gauge
-		int needleInitial = -60;
-		SetNeedleAngle(needleInitial);
+		SetNeedleAngle(-60);
 
 		// Drain is time-based and does not check GameController.isPaused.
 		InvokeRepeating("DecreaseFuel", 0.25f, 0.25f);

@@ -12,28 +12,25 @@ public class CarLanded : MonoBehaviour {
 		//Reset Car Landing position
 
 		//Rotation X
-		int landedX = 0;
 		// Every frame all three Euler angles are set to 0, so this object never keeps any
 		// rotation.
 		Quaternion rotation = transform.rotation;
 		Vector3 euler = rotation.eulerAngles;
-		euler.x = landedX;
+		euler.x = 0;
 		rotation.eulerAngles = euler;
 		transform.rotation = rotation;
 
 		//Rotation Y
-		int landedY = 0;
 		rotation = transform.rotation;
 		euler = rotation.eulerAngles;
-		euler.y = landedY;
+		euler.y = 0;
 		rotation.eulerAngles = euler;
 		transform.rotation = rotation;
 
 		//Rotation Z
-		int landedZ = 0;
 		rotation = transform.rotation;
 		euler = rotation.eulerAngles;
-		euler.z = landedZ;
+		euler.z = 0;
 		rotation.eulerAngles = euler;
 		transform.rotation = rotation;
 

@@ -34,7 +34,6 @@ public class CloudGenerator : MonoBehaviour
 	public virtual void  Generate (float startX, float endX)
 	{
 		
-		GameObject player = GameObject.FindGameObjectWithTag ("Player");
 		// The int overload of Random.Range excludes the upper bound, so this gives 2 to 9 clouds.
 		int numberOfClouds = Random.Range (minimumClouds, maximumClouds); 
 		// Clouds are kept between one third of the screen height and the top.

@@ -36,7 +36,6 @@ public class HillGenerator : MonoBehaviour
 	
 	public virtual void  Generate (float startX, float endX)
 	{
-		GameObject player = GameObject.FindGameObjectWithTag ("Player");
 		// One count of 5 to 14 hills (upper bound excluded) is drawn per call and used for every
 		// band.
 		int numberOfHills = Random.Range (minHills, maxHills); //number of hills on screen
@@ -84,9 +83,8 @@ public class HillGenerator : MonoBehaviour
 				hillObj.transform.position = hillPosition;
 				
 				// All hills rest on the same base at y -5.
-				int platformBase_pos = -5;
 				hillPosition = hillObj.transform.position;
-				hillPosition.y = platformBase_pos;
+				hillPosition.y = -5;
 				hillObj.transform.position = hillPosition;
 			}
 		}

@@ -11,8 +11,7 @@ public class Platform : MonoBehaviour
 	{
 		// The integer maximum is exclusive, so this yields 1 to 3: one platform in three is
 		// dangerous.
-		var randomInt = UnityEngine.Random.Range(1, 4);
-		if (randomInt == 1)
+		if (UnityEngine.Random.Range(1, 4) == 1)
 		{
 			isDangerous = true;
 		}
@@ -31,7 +30,6 @@ public class Platform : MonoBehaviour
 	
 	public virtual void OnCollisionEnter( Collision collision)
 	{
-		var resetPlatform = true;
 		string objectTag = collision.collider.tag;
 		if ((objectTag == "CarLanded" || objectTag == "Body" || objectTag == "Player" || objectTag == "BodyTrigger"))
 		{
@@ -41,15 +39,14 @@ public class Platform : MonoBehaviour
 				// Recorded once: later landings on this dropping platform only reset the jump.
 				PlatformGenerator.platformsToRegenerate.Add(this.transform.position);
 				isDangerous = false;
-				this.transform.transform.renderer.material = dangerousMaterial;
+				this.transform.renderer.material = dangerousMaterial;
 				Invoke("drop", 2);
 			}
 		}
 		else
 		{
-			// resetPlatform is always true, so only a platform already dropping is destroyed on
-			// hitting other objects.
-			if (this.rigidbody.useGravity  ==  resetPlatform)
+			// Only a platform already dropping is destroyed on hitting other objects.
+			if (this.rigidbody.useGravity)
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
 			}
