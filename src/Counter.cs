@@ -58,28 +58,28 @@ public class Counter : MonoBehaviour
 	/// <summary>
 	/// A number outside 0-9 leaves the material unchanged.
 	/// </summary>
-	public virtual void  SetMaterial (GameObject  @object  , int  number)
+	public virtual void  SetMaterial (GameObject digit, int  number)
 	{
 		if (number == 0) {
-			@object  .renderer.material = zero;
+			digit.renderer.material = zero;
 		} else if (number == 1) {
-			@object  .renderer.material = one;
+			digit.renderer.material = one;
 		} else if (number == 2) {
-			@object  .renderer.material = two;
+			digit.renderer.material = two;
 		} else if (number == 3) {
-			@object  .renderer.material = three;
+			digit.renderer.material = three;
 		} else if (number == 4) {
-			@object  .renderer.material = four;
+			digit.renderer.material = four;
 		} else if (number == 5) {
-			@object  .renderer.material = five;
+			digit.renderer.material = five;
 		} else if (number == 6) {
-			@object  .renderer.material = six;
+			digit.renderer.material = six;
 		} else if (number == 7) {
-			@object  .renderer.material = seven;
+			digit.renderer.material = seven;
 		} else if (number == 8) {
-			@object  .renderer.material = eight;
+			digit.renderer.material = eight;
 		} else if (number == 9) {
-			@object  .renderer.material = nine;
+			digit.renderer.material = nine;
 		}
 	}
 	

@@ -23,8 +23,8 @@ public class Mine : MonoBehaviour
 			AudioSource.PlayClipAtPoint(this.audio.clip, this.transform.position);
 			UnityEngine.Object.Destroy(this.gameObject);
 			// Destroy only takes effect at frame end, so this still runs.
-			Blink2 tickerBlink = GameObject.Find("Body").GetComponent("Blink2") as Blink2;
-			tickerBlink.Restore();
+			Blink2 blink = GameObject.Find("Body").GetComponent("Blink2") as Blink2;
+			blink.Restore();
 		}
 	}
 	

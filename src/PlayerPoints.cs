@@ -24,10 +24,10 @@ public class PlayerPoints : MonoBehaviour {
 		int boxWidth = 150;
         int boxHeight = 35;
 		// The line breaks only give the box height; it shows no text of its own.
-		string ulongBox="\n\n\n\n";
+		string boxLines="\n\n\n\n";
 
 		// The box starts boxWidth left of the screen center and is 1.6 times that wide.
-		GUI.Box(new Rect(Screen.width/2 - boxWidth, 10, boxWidth*1.6f, boxHeight*2),ulongBox);
+		GUI.Box(new Rect(Screen.width/2 - boxWidth, 10, boxWidth*1.6f, boxHeight*2),boxLines);
 
 		GUI.color = Color.yellow;
 		GUI.Label(new Rect(Screen.width/2 - boxWidth/ 1.5f, boxHeight - 8, boxWidth, boxHeight), "Stars: ");
