@@ -92,8 +92,7 @@ public class Counter : MonoBehaviour
 		transform.position = position;
 		
 		position = transform.position;
-		// Depth 6 keeps the digits in front of droplets at 5? No: it keeps them on their own
-		// depth, separate from droplets at 5 and hills at 8.
+		// Depth 6 keeps the digits on their own depth, separate from droplets at 5 and hills at 8.
 		position.z = 6;
 		transform.position = position;
 		

@@ -1,4 +1,4 @@
-// One test a job of the game, each through the example's scenes, commands and the engine's frame loop.
+// One test for each part of the game, each through the example's scenes, commands and the engine's frame loop.
 using System;
 using System.IO;
 using System.Linq;
